@@ -1,6 +1,5 @@
 using SolveTra.Controls;
 using SolveTra.MessageBox;
-using SolveTra.RibbonControl;
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;
@@ -735,7 +734,7 @@ namespace SolveTra
         /// </summary>
         public static CUIMessageBoxResult ShowNoticeMessageBox(string title, string message)
         {
-            return ShowMessageBox(title, message, CUIMessageBoxButtons.OK, SpecificMessageBoxShowIcon ? CUIMessageBoxIcons.Notification : CUIMessageBoxIcons.None);
+            return ShowMessageBox(title, message, CUIMessageBoxButtons.OK, SpecificMessageBoxShowIcon ? CUIMessageBoxIcons.Notice : CUIMessageBoxIcons.None);
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using SolveTra.Ex.Controls;
 using System.Windows.Controls;
 
 namespace SolveTra

@@ -45,6 +45,48 @@ namespace SolveTra
         }
     }
     /// <summary>
+    /// Command whose parameter is handed on as T to the action and the predicate; a parameter
+    /// that is not a T is handed on as default(T).
+    /// </summary>
+    public class UICommand<T> : ICommand
+    {
+        private readonly Func<T, bool>? _canExecuteFunc;
+        private readonly Action<T> _executeFunc;
+
+        public UICommand(Action<T> executeFunc, Func<T, bool>? canExecuteFunc = null)
+        {
+            _canExecuteFunc = canExecuteFunc;
+            _executeFunc = executeFunc;
+        }
+
+        public event EventHandler? CanExecuteChanged;
+        /// <summary>
+        /// Raises CanExecuteChanged.
+        /// </summary>
+        public void OnCanExecuteChanged()
+        {
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+        public bool CanExecute(object? parameter)
+        {
+            // The same rules as UICommand: no action disables, no predicate enables.
+            if (_executeFunc == null)
+                return false;
+            if (_canExecuteFunc == null)
+                return true;
+            return _canExecuteFunc(ToParameter(parameter));
+        }
+        public void Execute(object? parameter)
+        {
+            if (!this.CanExecute(parameter)) return;
+            _executeFunc?.Invoke(ToParameter(parameter));
+        }
+        private static T ToParameter(object? parameter)
+        {
+            return parameter is T value ? value : default!;
+        }
+    }
+    /// <summary>
     /// 用于构建ViewModel类的基类
     /// </summary>
     public abstract class UIVm : INotifyPropertyChanged, INotifyPropertyChanging

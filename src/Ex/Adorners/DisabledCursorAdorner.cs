@@ -1,4 +1,3 @@
-using SolveTra.Ex.Controls;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;

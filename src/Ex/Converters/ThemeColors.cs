@@ -1,5 +1,3 @@
-using SolveTra.Ex.Controls;
-
 namespace SolveTra.Ex.Converters
 {
     /// <summary>
