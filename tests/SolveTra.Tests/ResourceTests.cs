@@ -44,6 +44,19 @@ namespace SolveTra.Tests
             }
         }
 
+        [Fact]
+        public void GenericThemeHoldsTheDefaultStyles()
+        {
+            // ThemeInfo points WPF at themes/generic.baml for the controls' default styles.
+            var baml = ReadBaml("themes/generic.baml");
+
+            Assert.NotNull(baml);
+            foreach (var type in new[] { nameof(CPage), nameof(LoadingControl), nameof(RibbonPanel) })
+            {
+                Assert.True(Contains(baml!, Encoding.UTF8.GetBytes(type)), type);
+            }
+        }
+
         private static bool Contains(byte[] data, byte[] part)
         {
             return Enumerable.Range(0, data.Length - part.Length + 1).Any(i => data.AsSpan(i, part.Length).SequenceEqual(part));
