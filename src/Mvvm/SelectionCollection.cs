@@ -44,10 +44,10 @@ namespace SolveTra.Mvvm
             {
                 foreach (TItem item in e.OldItems)
                 {
-                    // Container is cleared first so unchecking a removed item does not reach back
-                    // into this collection.
-                    item.Container = null;
+                    // Unchecked while Container is still set, so a removed selected item clears
+                    // SelectedItem; Container is cleared after.
                     item.IsChecked = false;
+                    item.Container = null;
                 }
             }
             if (e.NewItems?.Count > 0)

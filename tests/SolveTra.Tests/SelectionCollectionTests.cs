@@ -45,5 +45,22 @@ namespace SolveTra.Tests
             Assert.Same(b, items.SelectedItem);
             Assert.False(a.IsChecked);
         }
+
+        [Fact]
+        public void RemovingTheSelectedItemClearsSelectionButRemovingAnotherDoesNot()
+        {
+            var changes = new List<(Item? Old, Item? New)>();
+            Item a = new Item(), b = new Item(), c = new Item();
+            var items = Track(new Items { a, b, c }, changes);
+            a.IsChecked = true;
+
+            items.Remove(b);
+            Assert.Same(a, items.SelectedItem);
+
+            items.Remove(a);
+            Assert.Null(items.SelectedItem);
+            Assert.False(a.IsChecked);
+            Assert.Equal(new (Item?, Item?)[] { (null, a), (a, null) }, changes);
+        }
     }
 }

@@ -31,9 +31,9 @@ namespace SolveTra.Ex.Adorners
                 Cursor = System.Windows.Input.Cursors.None
             };
             _collection.Add(_border);
-            // The starting state ignores IsVisible; only the handlers also collapse the border
-            // when the element is hidden.
-            _border.Visibility = AdornedElement.IsEnabled ? Visibility.Collapsed : Visibility.Visible;
+            // The same starting state as the handlers: the border shows only when the element is
+            // both disabled and visible.
+            _border.Visibility = AdornedElement.IsEnabled || !AdornedElement.IsVisible ? Visibility.Collapsed : Visibility.Visible;
             _border.Cursor = CUI.GetDisabledCursor(AdornedElement as FrameworkElement);
             // Copies the element's caption hit-test setting once, so later changes on the element
             // are not followed.
