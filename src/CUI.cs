@@ -172,9 +172,11 @@ namespace SolveTra
                     EventHandler completed = null;
                     completed = (sender, ea) =>
                     {
-                        // This captures the value from this change, either Hidden or Collapsed, so
-                        // the value the caller asked for is the one applied.
-                        element.Visibility = visible;
+                        // This captures the value from this change, either Hidden or Collapsed. It
+                        // is applied only while it is still the value asked for, so a later change
+                        // made before the storyboard completes is kept.
+                        if (GetAnimationVisibility(element) == visible)
+                            element.Visibility = visible;
                         storyboard.Completed -= completed;
                     };
                     storyboard.Completed += completed;

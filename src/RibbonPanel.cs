@@ -7,7 +7,7 @@ namespace SolveTra
     /// These attributes tell the designer which element type each style property targets.
     /// </summary>
     [StyleTypedProperty(Property = "ButtonStyle", StyleTargetType = typeof(RibbonButton))]
-    [StyleTypedProperty(Property = "ToggleButtonStyle", StyleTargetType = typeof(RibbonButton))]
+    [StyleTypedProperty(Property = "ToggleButtonStyle", StyleTargetType = typeof(System.Windows.Controls.Primitives.ToggleButton))]
     [StyleTypedProperty(Property = "TextBoxStyle", StyleTargetType = typeof(RibbonTextBox))]
     [StyleTypedProperty(Property = "ComboBoxStyle", StyleTargetType = typeof(RibbonComboBox))]
     [StyleTypedProperty(Property = "LabelStyle", StyleTargetType = typeof(RibbonLabel))]

@@ -105,13 +105,14 @@ public class WeakReferenceMessenger : IMessenger
 
             // A handler runs only when the token matches and its parameter types are exactly
             // TRecipient and TMessage. A handler typed for a base class or interface of the
-            // message is skipped.
+            // message is skipped. The matches are copied to an array, so a handler may register or
+            // unregister while the message is sent.
             IEnumerable<RecipientHandler> recipientHandlerList = GetRecipientHandlerList(recipient).Where(p => 
             {
                 if (!token.Equals(p.Token)) return false;
                 var @params = p.Handler.Method.GetParameters();
                 return @params[0].ParameterType == typeof(TRecipient) && @params[1].ParameterType == typeof(TMessage);
-            });
+            }).ToArray();
 
             foreach (var item in recipientHandlerList)
             {

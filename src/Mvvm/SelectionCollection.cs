@@ -64,6 +64,20 @@ namespace SolveTra.Mvvm
             base.OnCollectionChanged(e);
         }
 
+        /// <summary>
+        /// Clear raises a Reset that carries no old items, so the items are released here first,
+        /// the same way as removed items.
+        /// </summary>
+        protected override void ClearItems()
+        {
+            foreach (TItem item in this)
+            {
+                item.IsChecked = false;
+                item.Container = null;
+            }
+            base.ClearItems();
+        }
+
     }
 
     public abstract class SelectionItem<TCollection, TItem> : UIVm

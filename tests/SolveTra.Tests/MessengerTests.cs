@@ -100,6 +100,27 @@ namespace SolveTra.Tests
         }
 
         [Fact]
+        public void HandlerThatUnregistersItselfDoesNotStopTheNext()
+        {
+            var messenger = new WeakReferenceMessenger();
+            var recipient = new Recipient();
+            var received = new List<string>();
+            MesseageHandler<Recipient, string>? once = null;
+            once = (r, m) =>
+            {
+                received.Add("once:" + m);
+                messenger.Unregister(r, "t", once!);
+            };
+            messenger.Register(recipient, "t", once);
+            messenger.Register<Recipient, string, string>(recipient, "t", (r, m) => received.Add("always:" + m));
+
+            messenger.Send(recipient, "t", "1");
+            messenger.Send(recipient, "t", "2");
+
+            Assert.Equal(new[] { "once:1", "always:1", "always:2" }, received);
+        }
+
+        [Fact]
         public void NullArgumentThrowsOnlyWhenThrowExceptionIsSet()
         {
             var silent = new WeakReferenceMessenger();

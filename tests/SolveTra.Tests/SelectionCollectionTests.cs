@@ -62,5 +62,20 @@ namespace SolveTra.Tests
             Assert.False(a.IsChecked);
             Assert.Equal(new (Item?, Item?)[] { (null, a), (a, null) }, changes);
         }
+
+        [Fact]
+        public void ClearingReleasesItemsAndSelection()
+        {
+            Item a = new Item(), b = new Item();
+            var items = new Items { a, b };
+            a.IsChecked = true;
+
+            items.Clear();
+            b.IsChecked = true;
+
+            Assert.Null(items.SelectedItem);
+            Assert.False(a.IsChecked);
+            Assert.Null(b.Container);
+        }
     }
 }
