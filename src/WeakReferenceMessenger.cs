@@ -43,10 +43,8 @@ public class WeakReferenceMessenger : IMessenger
     }
     private IList<RecipientHandler> GetRecipientHandlerList<TRecipient>(TRecipient recipient)
     {
-        {
-            // Creates and stores an empty list on first use, so even a plain lookup adds an entry.
-            return _recipientHandlers.GetValue(recipient, k => new List<RecipientHandler>());
-        }
+        // Creates and stores an empty list on first use, so even a plain lookup adds an entry.
+        return _recipientHandlers.GetValue(recipient, k => new List<RecipientHandler>());
     }
     public void Register<TMessage>(MesseageHandler<object, TMessage> handler)
     {
@@ -197,10 +195,10 @@ public class WeakReferenceMessenger : IMessenger
             IList<RecipientHandler> recipientHandlerList = GetRecipientHandlerList(recipient);
             // Copied to an array before removing, because a List cannot change while it is being
             // enumerated.
-            var recipientHandlerList2 = recipientHandlerList.Where(p => recipient.Equals(p.Recipient) && token.Equals(p.Token)).ToArray();
-            if (recipientHandlerList2 != null && recipientHandlerList2.Length > 0)
+            var tokenHandlers = recipientHandlerList.Where(p => recipient.Equals(p.Recipient) && token.Equals(p.Token)).ToArray();
+            if (tokenHandlers.Length > 0)
             {
-                foreach (var handler in recipientHandlerList2)
+                foreach (var handler in tokenHandlers)
                 {
                     recipientHandlerList.Remove(handler);
                 }
