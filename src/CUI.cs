@@ -901,7 +901,7 @@ namespace SolveTra
         {
             if (d is PasswordBox passwordBox)
             {
-                if (e.NewValue is bool booled && booled)
+                if (e.NewValue is bool enabled && enabled)
                 {
                     passwordBox.PasswordChanged += PwdBox_PasswordChanged;
                 }
@@ -1093,10 +1093,10 @@ namespace SolveTra
         /// </summary>
         public static void SetAppLanguage(string path)
         {
-            ResourceDictionary dico = LoadXaml<ResourceDictionary>(path);
-            if (dico != null)
+            ResourceDictionary dictionary = LoadXaml<ResourceDictionary>(path);
+            if (dictionary != null)
             {
-                Application.Current.Resources.MergedDictionaries.Add(dico);
+                Application.Current.Resources.MergedDictionaries.Add(dictionary);
             }
         }
 
@@ -1242,7 +1242,7 @@ namespace SolveTra
         {
             if (d is TreeView tree)
             {
-                if (e.NewValue is bool booled && booled)
+                if (e.NewValue is bool enabled && enabled)
                 {
                     tree.SelectedItemChanged += Tree_SelectedItemChanged;
                 }
